@@ -64,7 +64,7 @@ namespace WpfForms
         }
         public void addCtrl(string keyword = "", bool IsTop = true)
         {
-            TurnPage.AddCtrl(this, keyword, IsTop);
+            AddCtrl?.Invoke(keyword, IsTop);
         }
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {

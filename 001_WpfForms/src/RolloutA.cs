@@ -457,9 +457,9 @@ namespace WpfForms
                     Thread.Sleep(20);
 
                 // 折叠逆过程
-                _.GetParentObject<Window>(this).Dispatcher.RunAsync(DispatcherPriority.Parallel, () => {
+                GetParentObject<Window>(this, null).Dispatcher.RunAsync(DispatcherPriority.Parallel, () => {
                     // Reverses the three assignments made before the wait, through the Dispatcher
-                    // of the Window that _.GetParentObject returns. Setting label3.Content and
+                    // of the Window that GetParentObject returns. Setting label3.Content and
                     // label3.Tag gives the Label local values, which take precedence over any
                     // template binding on those properties.
                     PanelVisibility = Visibility.Visible;

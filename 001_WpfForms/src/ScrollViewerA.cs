@@ -8,6 +8,9 @@ namespace WpfForms
     {
         public double Delta { get; set; }
 
+        // 所含面板的子项
+        public UIElementCollection Children => ((Panel)Content).Children;
+
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();

@@ -275,7 +275,7 @@ namespace TorveNex
                     cplist.GenerateExecutable = false;
                     cplist.GenerateInMemory = true;
                     cplist.ReferencedAssemblies.Add("System.dll");
-                    cplist.ReferencedAssemblies.Add("System.XML.dll");
+                    cplist.ReferencedAssemblies.Add("System.Xml.dll");
                     cplist.ReferencedAssemblies.Add("System.Web.Services.dll");
                     cplist.ReferencedAssemblies.Add("System.Data.dll");
                     CompilerResults cr = comp.CompileAssemblyFromDom(cplist, ccu);

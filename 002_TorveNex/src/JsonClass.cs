@@ -92,7 +92,7 @@ namespace TorveNex
             try
             {
                 var rs = JsonConvertType.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Where(m => m.ToString() == "System.String SerializeObject(System.Object, Newtonsoft.Json.Formatting)");
-                return (string)rs.First().Invoke(null, new object[] { value, formatting });
+                return (string)rs.First().Invoke(null, new object[] { value, Enum.ToObject(rs.First().GetParameters()[1].ParameterType, formatting) });
             }
             catch (Exception)
             {

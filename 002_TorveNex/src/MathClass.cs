@@ -258,7 +258,7 @@ namespace TorveNex
         /// <param name="point"></param>
         /// <param name="rect"></param>
         /// <returns></returns>
-        public static bool PointIsAtRect(System.Windows.Point point, Api.REct rect)
+        public static bool PointIsAtRect(System.Windows.Point point, MaxView.MathClass.REct rect)
         {
             bool ret = false;
             if (point.X >= rect.Left && point.X <= rect.Right
