@@ -87,7 +87,7 @@ int GetPrivateProfileString(const char *app, const char *key, const char *def,
 {
     size_t len;
     char *text = read_all(file, &len);
-    const char *section_end, *key_line, *key_end, *value = def ? def : "", *value_end;
+    const char *section_end, *key_line, *key_end, *value, *value_end;
     int n;
     if (find(text, app, key, &section_end, &key_line, &key_end, &value, &value_end) && key_line) {
         /* A value in matching quotes comes back without them. */
