@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows;
 using Xunit;
 
@@ -29,10 +30,20 @@ namespace MaxView.Tests
         }
 
         [Fact]
-        public void LinePointsRunInAscendingXBetweenTheEnds()
+        public void EllipsePointsOnAnOddCountMirrorEachOther()
+        {
+            // 360/7 is not a whole number of degrees: the points still go once round, evenly.
+            var points = MathClass.GetEllipsePoint(100, 100, 7);
+            for (int k = 1; k < 4; k++)
+                AssertPoint(100 - points[k].X, points[k].Y, points[7 - k]);
+        }
+
+        [Fact]
+        public void LinePointsRunFromStartToEnd()
         {
             var points = MathClass.GetLinePoints(new Point(4, 8), new Point(0, 0), 3);
-            Assert.Equal(new[] { new Point(4, 8), new Point(1, 2), new Point(2, 4), new Point(3, 6), new Point(0, 0) }, points);
+            Assert.Equal(new[] { new Point(4, 8), new Point(3, 6), new Point(2, 4), new Point(1, 2), new Point(0, 0) }, points);
+            Assert.Equal(new[] { new Point(1, 2), new Point(1, 4), new Point(1, 6) }, MathClass.GetLinePoints(new Point(1, 0), new Point(1, 8), 3, false));
         }
 
         [Fact]
@@ -74,6 +85,11 @@ namespace MaxView.Tests
             AssertPoint(3, 5, slanted[1]);
             AssertPoint(1, -1, slanted[2]);
             AssertPoint(5, 3, slanted[3]);
+
+            // A tolerance of 0 still ends on a level segment.
+            var level = Task.Run(() => MathClass.GetOffsetLine(new Point(0, 0), new Point(10, 0), 2, 0));
+            Assert.True(level.Wait(10000), "GetOffsetLine did not return");
+            Assert.Equal(new[] { new Point(0, 2), new Point(10, 2), new Point(0, -2), new Point(10, -2) }, level.Result);
         }
 
         [Fact]

@@ -121,6 +121,12 @@ namespace MaxView.Tests
                 Assert.Equal(new byte[] { 9, 20, 29 }, jiajiemi.JiaFile(Path.Combine(dir, "a"), Path.Combine(dir, "b")));
                 jiajiemi.JieFile(Path.Combine(dir, "b"), Path.Combine(dir, "c"));
                 Assert.Equal(new byte[] { 10, 20, 30 }, File.ReadAllBytes(Path.Combine(dir, "c")));
+
+                // A zero first or last byte wraps round to 255 and back.
+                File.WriteAllBytes(Path.Combine(dir, "d"), new byte[] { 0, 7, 0 });
+                Assert.Equal(new byte[] { 255, 7, 255 }, jiajiemi.JiaFile(Path.Combine(dir, "d"), Path.Combine(dir, "e")));
+                jiajiemi.JieFile(Path.Combine(dir, "e"), Path.Combine(dir, "f"));
+                Assert.Equal(new byte[] { 0, 7, 0 }, File.ReadAllBytes(Path.Combine(dir, "f")));
             }
             finally
             {
@@ -151,7 +157,7 @@ namespace MaxView.Tests
         [Fact]
         public void LineCutPointsSlantedAndVertical()
         {
-            // Start and end come first, then the cuts in ascending X.
+            // Start and end come first, then the cuts from start to end.
             var slanted = TorveNex.MathClass.GetLinePoints(new TorveNex.Point1(0, 0), new TorveNex.Point1(4, 8), 1);
             Assert.Equal(3, slanted.Count);
             AssertPoint(0, 0, slanted[0]);
@@ -159,11 +165,11 @@ namespace MaxView.Tests
             AssertPoint(2, 4, slanted[2]);
 
             var vertical = TorveNex.MathClass.GetLinePoints(new TorveNex.Point1(3, 0), new TorveNex.Point1(3, 10), 3, false);
-            Assert.Equal(new[] { 7.5, 5, 2.5 }, vertical.Select(p => p.Y));
+            Assert.Equal(new[] { 2.5, 5, 7.5 }, vertical.Select(p => p.Y));
             Assert.All(vertical, p => Assert.Equal(3, p.X));
 
             var wpf = TorveNex.MathClass.GetLinePointsA(new Point(4, 8), new Point(0, 0), 3, false);
-            Assert.Equal(new[] { new Point(1, 2), new Point(2, 4), new Point(3, 6) }, wpf);
+            Assert.Equal(new[] { new Point(3, 6), new Point(2, 4), new Point(1, 2) }, wpf);
         }
 
         [Fact]

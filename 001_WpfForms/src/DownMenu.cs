@@ -40,6 +40,8 @@ namespace WpfForms
             public StackPanel stackA;
             public DownGroup group;
             public StackPanel stackB;
+            // 所属菜单: the menu whose panel this group's items resize
+            public DownMenu downMenu;
             private List<Item> itemList = new List<Item>();
 
             /// <summary>
@@ -53,9 +55,9 @@ namespace WpfForms
                 // item. With two items (4 children): (4 + 2) * 20 - 6 = 114. The panel only ever
                 // grows here.
                 var m = (this.stackB.Children.Count + 2) * DownMenu.Menu_Item_Height - 6;
-                if (m > DownMenu.This.panel.Height)
+                if (m > this.downMenu.panel.Height)
                 {
-                    DownMenu.This.panel.Height = m;
+                    this.downMenu.panel.Height = m;
                 }
                 var item = new Item()
                 {
@@ -117,9 +119,11 @@ namespace WpfForms
                     if (item.title == itemName)
                     {
                         this.itemList.Remove(item);
+                        // Takes the item and the border added after it out of the group's stack.
+                        item.stackA.Children.RemoveRange(item.stackA.Children.IndexOf(item.item), 2);
                         // Shrinks the panel by one item row plus its 1-pixel separator: 20 + 1 =
                         // 21.
-                        DownMenu.This.panel.Height -= DownMenu.Menu_Item_Height + 1;
+                        this.downMenu.panel.Height -= DownMenu.Menu_Item_Height + 1;
                         break;
                     }
                 }
@@ -154,8 +158,7 @@ namespace WpfForms
         public static Brush Item_Select_Back = new SolidColorBrush(Color.FromRgb(40, 40, 40));
 
         /// <summary>
-        /// Holds the most recently constructed menu; Group.AddItem and RemoveItem resize the panel
-        /// of this instance, whichever menu the group belongs to.
+        /// Holds the most recently constructed menu.
         /// </summary>
         public static DownMenu This;
 
@@ -212,7 +215,8 @@ namespace WpfForms
             var group = new Group()
             {
                 title = groupName,
-                stackA = this.menu
+                stackA = this.menu,
+                downMenu = this
             };
             group.group = new DownGroup(group);
 
@@ -289,6 +293,8 @@ namespace WpfForms
                 if (item.title == groupName)
                 {
                     this.groupList.Remove(item);
+                    // Takes the header, its item stack and its border out of the menu.
+                    item.stackA.Children.RemoveRange(item.stackA.Children.IndexOf(item.group), 3);
                     // Shrinks the panel by 24 + 20 = 44 for the first matching group only.
                     this.panel.Height -= 24 + Menu_Group_Height;
                     break;

@@ -20,6 +20,8 @@ namespace WpfForms
         double FontA;
         double offset;
         int selectIndex;
+        // 已绑定: labels whose click already runs their action
+        HashSet<LabelA> wired = new HashSet<LabelA>();
         /// <summary>
         /// These brushes are static, so every bar shares them. Title_Fore is the resting colour and
         /// Title_Fore_Light marks the clicked label.
@@ -84,6 +86,7 @@ namespace WpfForms
                 };
                 return;
             }
+            wired.Add(lbla);
             lbla.MouseLeftButtonDown += delegate
             {
                 foreach (LabelA e in GetCtrls())
@@ -179,10 +182,11 @@ namespace WpfForms
             Helper.InHelper(() =>
             {
                 // Any negative index falls back to the first label, which is highlighted and has
-                // its action run at once.
+                // its action run at once. A label whose click already runs an action (from AddItem
+                // or an earlier call) gets no second one.
                 if (selectIndex > -1)
                 {
-                    ((LabelA)panel.Children[selectIndex]).MouseLeftButtonDown += delegate
+                    if (wired.Add((LabelA)panel.Children[selectIndex])) ((LabelA)panel.Children[selectIndex]).MouseLeftButtonDown += delegate
                     {
                         foreach (LabelA e in GetCtrls())
                         {

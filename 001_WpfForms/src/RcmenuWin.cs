@@ -29,10 +29,12 @@ namespace WpfForms
                 if(Visibility== Visibility.Visible)
                 {
                     // Only when the window is being shown does its top-left corner move to the
-                    // mouse pointer, in screen coordinates.
+                    // mouse pointer. The cursor is in screen pixels; Left and Top are in
+                    // device-independent units, so the pixels are divided by the display scale.
                     Point p = System.Windows.Forms.Cursor.Position;
-                    Left = p.X;
-                    Top = p.Y;
+                    DpiScale dpi = VisualTreeHelper.GetDpi(this);
+                    Left = p.X / dpi.DpiScaleX;
+                    Top = p.Y / dpi.DpiScaleY;
                 }
             };
         }

@@ -124,7 +124,7 @@ namespace WpfForms
                     // A key is the text before the first '=', untrimmed, so "A = 1" has key "A "
                     // and does not match "A".
                     if (key == style) { v = i; break; }
-                    if (key == style + "[]") { values = val.Split(','); vn = 1; continue; }
+                    if (key == style + "[]") { v = i; values = val.Split(','); vn = 1; continue; }
                     if (vn == 1) if (values != null) { v = i - 1; break; } else values = val.Split(',').ToArray();
 
                     // 无缝衔接
@@ -150,10 +150,11 @@ namespace WpfForms
                 }
                 else if (v != -1)
                 {
+                    // In the list form the key line keeps its other values: str becomes the first.
                     vn = vn == 3 ? v + 1 : v;
-                    lines[vn] = "";
+                    lines[vn] = style + "[]=";
                     values[0] = str.ToString();
-                    for (int i = 0; i < values.Length; i++) if (values[i] != "") lines[vn + i] += (i == values.Length - 1 ? ";" : ",") + _.ReNewLine + values[i];
+                    lines[vn] += string.Join(",", values);
                 }
 
                 // 保存数据
@@ -191,16 +192,15 @@ namespace WpfForms
                     // Joining with "" drops any '=' inside the value: "k=a=b" yields "ab".
                     string val = string.Join("", line.Split('=').Skip(1));
                     if (key == style + "[]") { values = val.Split(','); vn = 1; }
-                    // In the list form, style is used as an index. A style that is not an integer
-                    // or is out of range lands in the catch and returns null.
-                    if (vn == 1) if (values != null) try { return values[int.Parse(style)]; } catch (Exception es) { Ex.Add(es); return null; } else values = val.Split(',');
+                    // In the list form the value is the first of the list, the one SetIni writes.
+                    if (vn == 1) if (values != null) try { return values[0]; } catch (Exception es) { Ex.Add(es); return null; } else values = val.Split(',');
 
                     // 无缝衔接
                     if (vn == 2)
                     {
                         // 被全部读取完毕
                         values = values.DelIndex(values.Length - 1).Concat(val.Split(';')).ToArray();
-                        if (line.EndsWith(";")) return values[int.Parse(style)];
+                        if (line.EndsWith(";")) return values[0];
                         continue;
                     }
                     if (vn == 1 && val.EndsWith(";")) { vn = 2; }

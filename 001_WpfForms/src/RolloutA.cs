@@ -450,22 +450,28 @@ namespace WpfForms
                 label3.Content = "↑";
                 label3.Tag = "向下折叠";
 
-                // Polls the ini file every 20 ms until the key holds exactly "False", and the
-                // thread running this waits that long. A key that is never written as "False"
-                // keeps it waiting.
-                while (Ini.GetINISetting1(Fold_ini, "Fold", Tag.ToString()) != "False")
-                    Thread.Sleep(20);
+                // Polls the ini file every 20 ms on a background thread, so the window stays
+                // responsive, until the key holds exactly "False". A key that is never written as
+                // "False" keeps that thread waiting. Tag and the window are read here, on the UI
+                // thread that owns them.
+                string tag = Tag.ToString();
+                Window window = GetParentObject<Window>(this, null);
+                new Thread(() =>
+                {
+                    while (Ini.GetINISetting1(Fold_ini, "Fold", tag) != "False")
+                        Thread.Sleep(20);
 
-                // 折叠逆过程
-                GetParentObject<Window>(this, null).Dispatcher.RunAsync(DispatcherPriority.Parallel, () => {
-                    // Reverses the three assignments made before the wait, through the Dispatcher
-                    // of the Window that GetParentObject returns. Setting label3.Content and
-                    // label3.Tag gives the Label local values, which take precedence over any
-                    // template binding on those properties.
-                    PanelVisibility = Visibility.Visible;
-                    label3.Content = "↕";
-                    label3.Tag = "自动折叠";
-                });
+                    // 折叠逆过程
+                    window.Dispatcher.RunAsync(DispatcherPriority.Parallel, () => {
+                        // Reverses the three assignments made before the wait, through the
+                        // Dispatcher of the Window that GetParentObject returned. Setting
+                        // label3.Content and label3.Tag gives the Label local values, which take
+                        // precedence over any template binding on those properties.
+                        PanelVisibility = Visibility.Visible;
+                        label3.Content = "↕";
+                        label3.Tag = "自动折叠";
+                    });
+                }) { IsBackground = true }.Start();
 
             });
 

@@ -256,6 +256,7 @@ namespace TorveNex
 
                     //获取服务描述
                     ServiceDescription sd = ServiceDescription.Read(stream);
+                    stream.Close();
 
                     //创建客户端代理代理类
                     ServiceDescriptionImporter sdi = new ServiceDescriptionImporter();

@@ -52,8 +52,7 @@ namespace TorveNex
         }
         public static bool SetINISetting1(string ini, string group, string style, string str)
         {
-            SetINISetting(group, style, str, ini);
-            return true;
+            return SetINISetting(group, style, str, ini);
         }
         public static string GetIni(string ini, string group, string style)
         {
@@ -68,8 +67,7 @@ namespace TorveNex
         }
         public static bool SetIni(string ini, string group, string style, string str)
         {
-            SetINISetting(group, style, str, ini);
-            return true;
+            return SetINISetting(group, style, str, ini);
         }
         #endregion
     }

@@ -66,7 +66,7 @@ namespace TorveNex
         public static List<Point1> GetEllipsePoint(int width, int height, int count)
         {
             List<Point1> points = new List<Point1>();
-            double unit = Math.PI / 180d * Math.Round(360d / count);
+            double unit = Math.PI / 180d * (360d / count);
             int xr = width / 2;
             int yr = height / 2;
 
@@ -86,7 +86,6 @@ namespace TorveNex
                     points[i + 1] = new Point1(points[i + 1].X, pp[i].Y);
                 }
                 List<Point1> pp1 = GetLinePoints(points[cc11], points[0], cc11 - 1, false);
-                pp1.Reverse();
                 for (int i = 0; i < pp1.Count; i++)
                 {
                     points[i + cc11 + 1] = new Point1(points[i + cc11 + 1].X, pp1[i].Y);
@@ -148,7 +147,7 @@ namespace TorveNex
                     points.Add(new System.Windows.Point(a, b));
                     num++;
                 }
-                points.Reverse();
+                if (y1 > y2) points.Reverse();
             }
             else
             {
@@ -162,6 +161,7 @@ namespace TorveNex
                     points.Add(new System.Windows.Point(a, b));
                     num++;
                 }
+                if (x1 > x2) points.Reverse();
             }
             List<System.Windows.Point> rpoints = new List<System.Windows.Point>();
             if (isAddStartEndPoint)
@@ -221,7 +221,7 @@ namespace TorveNex
                     points.Add(new Point1(a, b));
                     num++;
                 }
-                points.Reverse();
+                if (y1 > y2) points.Reverse();
             }
             else
             {
@@ -235,6 +235,7 @@ namespace TorveNex
                     points.Add(new Point1(a, b));
                     num++;
                 }
+                if (x1 > x2) points.Reverse();
             }
             List<Point1> rpoints = new List<Point1>();
             if (isAddStartEndPoint)

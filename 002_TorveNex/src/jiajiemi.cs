@@ -59,8 +59,8 @@ namespace TorveNex
             FS.Read(buffer, 0, Convert.ToInt32(FS.Length));
             FS.Close();
 
-            buffer[0] = Convert.ToByte(buffer[0] - 1);
-            buffer[buffer.Length - 1] = Convert.ToByte(buffer[buffer.Length - 1] - 1);
+            buffer[0] = unchecked((byte)(buffer[0] - 1));
+            buffer[buffer.Length - 1] = unchecked((byte)(buffer[buffer.Length - 1] - 1));
 
             FileStream FSS = System.IO.File.Create(Out, buffer.Length);
             FSS.Write(buffer, 0, buffer.Length);
@@ -77,8 +77,8 @@ namespace TorveNex
             FS.Read(buffer, 0, Convert.ToInt32(FS.Length));
             FS.Close();
 
-            buffer[0] = Convert.ToByte(buffer[0] + 1);
-            buffer[buffer.Length - 1] = Convert.ToByte(buffer[buffer.Length - 1] + 1);
+            buffer[0] = unchecked((byte)(buffer[0] + 1));
+            buffer[buffer.Length - 1] = unchecked((byte)(buffer[buffer.Length - 1] + 1));
 
             FileStream FSS = System.IO.File.Create(Out, buffer.Length);
             FSS.Write(buffer, 0, buffer.Length);
@@ -99,8 +99,8 @@ namespace TorveNex
                 FS.Read(buffer1, 0, Convert.ToInt32(FS.Length));
                 FS.Close();
 
-                buffer1[0] = Convert.ToByte(buffer1[0] + 1);
-                buffer1[buffer1.Length - 1] = Convert.ToByte(buffer1[buffer1.Length - 1] + 1);
+                buffer1[0] = unchecked((byte)(buffer1[0] + 1));
+                buffer1[buffer1.Length - 1] = unchecked((byte)(buffer1[buffer1.Length - 1] + 1));
 
 
                 MemoryStream st = new MemoryStream(buffer1);

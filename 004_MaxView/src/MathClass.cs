@@ -36,10 +36,9 @@ namespace MaxView
         public static List<Point> GetEllipsePoint(int width, int height, int count)
         {
             List<Point> list = new List<Point>();
-            // Step angle in radians: the degree step is rounded to a whole degree before
-            // conversion. For count 7, 360/7 = 51.43 becomes 51°, so the last point does not close
-            // exactly on the first.
-            double linewidth = Math.Round(360.0 / count) * (0.017453292519943295);
+            // Step angle in radians. For count 7 it is 360/7 = 51.43°, so the points go once round
+            // the ellipse at equal angles.
+            double linewidth = 360.0 / count * (0.017453292519943295);
 
             // Integer division: a width of 101 gives rx = 50, so the ellipse spans 0..100, not
             // 0..101.
@@ -73,11 +72,9 @@ namespace MaxView
                     list[i + 1] = new Point(list[i + 1].X, ps1[i].Y);
                 }
 
+                // GetLinePoints runs from list[isOk1] back toward list[0], in ascending Y, matching
+                // the order of list[isOk1+1..count-1].
                 List<Point> ps2 = GetLinePoints(list[isOk1], list[0], isOk1 - 1, false);
-                // The vertical branch of GetLinePoints always yields descending Y. Reversing gives
-                // ascending Y from list[isOk1] back toward list[0], matching the order of
-                // list[isOk1+1..count-1].
-                ps2.Reverse();
                 for (int i = 0; i < ps2.Count; i++)
                 {
                     list[i + isOk1 + 1] = new Point(list[i + isOk1 + 1].X, ps2[i].Y);
@@ -186,8 +183,8 @@ namespace MaxView
             double height = 0;
             int currentcount = 1;
             #region 获取包含最后1个点所有的点的集合
-            // Vertical segment. The points are generated upward from the smaller Y and then
-            // reversed, so they always run in descending Y, whichever endpoint is larger.
+            // Vertical segment. The points are generated upward from the smaller Y and reversed
+            // when the start is the larger, so they run from start to end.
             if (Math.Abs(v1 - v3) < double.Epsilon)
             {
                 //Y轴相等
@@ -201,13 +198,13 @@ namespace MaxView
                     pList.Add(new Point(x, y));
                     currentcount++;
                 }
-                pList.Reverse();
+                if (v2 > v4) pList.Reverse();
             }
             else
             {
-                // Non-vertical: the points always run in ascending X, whatever the order of start
-                // and end. For (0,0)-(4,8) with one interior point, the step is 2 and the point is
-                // (2,4).
+                // Non-vertical: the points are generated in ascending X and reversed when the start
+                // has the larger X. For (0,0)-(4,8) with one interior point, the step is 2 and the
+                // point is (2,4).
                 kz = (v2 - v4) / (v1 - v3);
                 height = Math.Abs(v1 - v3) / cutNumber;
                 //获取起点X大还是结束点X大 
@@ -221,6 +218,7 @@ namespace MaxView
                     pList.Add(new Point(x, y));
                     currentcount++;
                 }
+                if (v1 > v3) pList.Reverse();
             }
             #endregion
             #region 给pList集合最前面添加一个起点,给最后面添加一个结束点
@@ -654,9 +652,10 @@ namespace MaxView
             Point p3 = default(Point);
             Point p4 = default(Point);
             double vk, vb, a, b1, c, vp1x, vp1y, vp2x, vp2y, b2, vp3x, vp3y, vp4x, vp4y;
-            // Retried until every root is a number. Each retry widens the tolerance tenfold, so a
-            // nearly axis-aligned segment whose discriminant rounded below zero ends up in a
-            // vertical or horizontal branch.
+            // Retried until every root is a number. Each retry widens the tolerance tenfold (a zero
+            // tolerance first becomes the smallest double), so a level segment, or a nearly
+            // axis-aligned one whose discriminant rounded below zero, ends up in a vertical or
+            // horizontal branch.
             while (true)
             {
                 //直线方程Y=kX+b  d=abs(k*x0+b-y0)/sqrt(1+k*k);
@@ -774,7 +773,7 @@ namespace MaxView
                 // triggers a wider tolerance and another pass.
                 if (double.IsNaN(vp1x) || double.IsNaN(vp2x) || double.IsNaN(vp1y) || double.IsNaN(vp2y))
                 {
-                    offset = offset * 10;//安全性判断
+                    offset = Math.Max(offset * 10, double.Epsilon);//安全性判断
                     continue;
                 }
 
@@ -790,7 +789,7 @@ namespace MaxView
                 {
                     break;
                 }
-                offset = offset * 10;//安全性判断
+                offset = Math.Max(offset * 10, double.Epsilon);//安全性判断
             }
             #region 判断后并添加点
             // The branches pick which root is p1 so that p1/p2 are on the +90° side of A→B. For k
