@@ -54,17 +54,17 @@ namespace MaxView
             }
 
             //判断分点是否在正上方
-            double isOk = (list.Count / 2.0);
+            double exactHalf = (list.Count / 2.0);
             // Comparing the exact half with the truncated half tells even from odd. For count 8,
             // 4.0 == 4 (even); for count 7, 3.5 != 3 (odd).
-            int isOk1 = list.Count / 2;
+            int half = list.Count / 2;
             // In both branches only the Y values of the intermediate points are replaced. X keeps
             // the sine value, while Y becomes a linear interpolation between the two points on the
             // vertical axis.
-            if (isOk == isOk1)
+            if (exactHalf == half)
             {
                 //插补4个端点为准确端点
-                List<Point> ps1 = GetLinePoints(list[0], list[isOk1], isOk1 - 1, false);
+                List<Point> ps1 = GetLinePoints(list[0], list[half], half - 1, false);
                 for (int i = 0; i < ps1.Count; i++)
                 {
                     // Index shift by one, because list[0] is the fixed start and ps1 holds only
@@ -72,35 +72,35 @@ namespace MaxView
                     list[i + 1] = new Point(list[i + 1].X, ps1[i].Y);
                 }
 
-                // GetLinePoints runs from list[isOk1] back toward list[0], in ascending Y, matching
-                // the order of list[isOk1+1..count-1].
-                List<Point> ps2 = GetLinePoints(list[isOk1], list[0], isOk1 - 1, false);
+                // GetLinePoints runs from list[half] back toward list[0], in ascending Y,
+                // matching the order of list[half+1..count-1].
+                List<Point> ps2 = GetLinePoints(list[half], list[0], half - 1, false);
                 for (int i = 0; i < ps2.Count; i++)
                 {
-                    list[i + isOk1 + 1] = new Point(list[i + isOk1 + 1].X, ps2[i].Y);
+                    list[i + half + 1] = new Point(list[i + half + 1].X, ps2[i].Y);
                 }
             }
             else
             {
                 //插补4个端点为准确端点
-                List<Point> ps1 = GetLinePoints(list[0], list[isOk1], isOk1 - 1, false);
+                List<Point> ps1 = GetLinePoints(list[0], list[half], half - 1, false);
                 for (int i = 0; i < ps1.Count; i++)
                 {
                     list[i + 1] = new Point(list[i + 1].X, ps1[i].Y);
                 }
-                // Odd count: the second half interpolates from list[isOk1+1] to list[0]. For count
+                // Odd count: the second half interpolates from list[half+1] to list[0]. For count
                 // 7 that is list[4] to list[0], with 2 interior points written to list[5] and
                 // list[6].
-                List<Point> ps2 = GetLinePoints(list[isOk1 + 1], list[0], isOk1 - 1, false);
+                List<Point> ps2 = GetLinePoints(list[half + 1], list[0], half - 1, false);
 
                 for (int i = 0; i < ps2.Count; i++)
                 {
-                    list[i + isOk1 + 2] = new Point(list[i + isOk1 + 2].X, ps2[i].Y);
+                    list[i + half + 2] = new Point(list[i + half + 2].X, ps2[i].Y);
                 }
                 // Gives the two points straddling the far end of the axis (list[3] and list[4] for
                 // count 7) the same Y. This is done after the loop so that the loop reads the
-                // unmodified list[isOk1+1].
-                list[isOk1 + 1] = new Point(list[isOk1 + 1].X, list[isOk1].Y);
+                // unmodified list[half+1].
+                list[half + 1] = new Point(list[half + 1].X, list[half].Y);
             }
 
             return list;
@@ -322,13 +322,13 @@ namespace MaxView
                 return pB;
             }
 
-            bool falg = false;
+            bool bYIsLarger = false;
             double fY = 0;
             double fX = 0;
             // Distance from A to B, used to scale the A→B direction. For A(0,0) and B(3,4) it is
             // 5.
-            double moveXdistance = Math.Sqrt((pA.X - pB.X) * (pA.X - pB.X) + (pA.Y - pB.Y) * (pA.Y - pB.Y));
-            double ABsqr = 0;
+            double abLen = Math.Sqrt((pA.X - pB.X) * (pA.X - pB.X) + (pA.Y - pB.Y) * (pA.Y - pB.Y));
+            double acLen = 0;
 
             //判断是否是水平方向
             if (pB.Y == pA.Y)
@@ -349,47 +349,47 @@ namespace MaxView
 
             if (pB.Y > pA.Y)
             {
-                falg = true;
+                bYIsLarger = true;
             }
-            if (falg)   //点B的Y坐标比A的Y坐标大
+            if (bYIsLarger)   //点B的Y坐标比A的Y坐标大
             {
                 if (bcLen > 0)
                 {
                     // The result lies on ray A→B at distance |AB|+bcLen from A, i.e. bcLen beyond
                     // B. For A(0,0), B(3,4) and bcLen 5: 10/5*(3,4) = (6,8).
-                    ABsqr = moveXdistance + bcLen;
+                    acLen = abLen + bcLen;
                     //直线是否垂直于X轴
                     if (Math.Abs(pA.X - pB.X) < double.Epsilon)
                     {
                         fX = pA.X;
                         // Vertical with B above A in Y, so the direction is +Y from A.
-                        fY = ABsqr + pA.Y;
+                        fY = acLen + pA.Y;
                         return new Point(fX, fY);
                     }
-                    fY = ABsqr / moveXdistance * (pB.Y - pA.Y) + pA.Y;
-                    fX = ABsqr / moveXdistance * (pB.X - pA.X) + pA.X;
+                    fY = acLen / abLen * (pB.Y - pA.Y) + pA.Y;
+                    fX = acLen / abLen * (pB.X - pA.X) + pA.X;
                     return new Point(fX, fY);
                 }
                 else
                 {
                     // Same formula as the positive case; a negative bcLen pulls the point back
                     // from B toward A.
-                    ABsqr = (moveXdistance + bcLen);
+                    acLen = (abLen + bcLen);
                     //直线是否垂直于X轴
                     if (Math.Abs(pA.X - pB.X) < double.Epsilon)
                     {
                         fX = pA.X;
-                        fY = ABsqr + pA.Y;
+                        fY = acLen + pA.Y;
                         return new Point(fX, fY);
                     }
-                    fY = ABsqr / moveXdistance * (pB.Y - pA.Y) + pA.Y;
-                    fX = ABsqr / moveXdistance * (pB.X - pA.X) + pA.X;
+                    fY = acLen / abLen * (pB.Y - pA.Y) + pA.Y;
+                    fX = acLen / abLen * (pB.X - pA.X) + pA.X;
                     return new Point(fX, fY);
                 }
             }
             else if (bcLen > 0)
             {
-                ABsqr = (moveXdistance + bcLen);
+                acLen = (abLen + bcLen);
                 //直线是否垂直于X轴
                 if (Math.Abs(pA.X - pB.X) < double.Epsilon)
                 {
@@ -398,15 +398,15 @@ namespace MaxView
                     fY = pB.Y - bcLen;
                     return new Point(fX, fY);
                 }
-                // Algebraically B + bcLen*(B-A)/|AB|, because ABsqr - bcLen equals |AB|. It gives
+                // Algebraically B + bcLen*(B-A)/|AB|, because acLen - bcLen equals |AB|. It gives
                 // the same point as the other branches.
-                fY = (ABsqr * pB.Y - bcLen * pA.Y) / (ABsqr - bcLen);
-                fX = (ABsqr * pB.X - bcLen * pA.X) / (ABsqr - bcLen);
+                fY = (acLen * pB.Y - bcLen * pA.Y) / (acLen - bcLen);
+                fX = (acLen * pB.X - bcLen * pA.X) / (acLen - bcLen);
                 return new Point(fX, fY);
             }
             else
             {
-                ABsqr = (moveXdistance + bcLen);
+                acLen = (abLen + bcLen);
                 //直线是否垂直于X轴
                 if (Math.Abs(pA.X - pB.X) < double.Epsilon)
                 {
@@ -416,8 +416,8 @@ namespace MaxView
                 }
 
                 // Same direction form written directly from B: B + bcLen/|AB|*(B-A).
-                fY = bcLen / moveXdistance * (pB.Y - pA.Y) + pB.Y;
-                fX = bcLen / moveXdistance * (pB.X - pA.X) + pB.X;
+                fY = bcLen / abLen * (pB.Y - pA.Y) + pB.Y;
+                fX = bcLen / abLen * (pB.X - pA.X) + pB.X;
                 return new Point(fX, fY);
             }
 

@@ -56,7 +56,7 @@ namespace TorveNex
                 return "";
             }
         }
-        public static string HttpPostWebService(string url, string date)
+        public static string HttpPostWebService(string url, string data)
         {
 
             try
@@ -64,7 +64,7 @@ namespace TorveNex
                 string strRet = string.Empty;
                 byte[] postData = null;
 
-                postData = Encoding.UTF8.GetBytes(date);
+                postData = Encoding.UTF8.GetBytes(data);
 
                 Stream _PostStream = null;
                 HttpWebRequest _HttpWebRequest = null;
@@ -166,7 +166,7 @@ namespace TorveNex
             }
         }
         #region web server
-        public static string HttpPostWebService1(string url, string date)//老写法
+        public static string HttpPostWebService1(string url, string data)//老写法
         {
 
             try
@@ -174,7 +174,7 @@ namespace TorveNex
                 string strRet = string.Empty;
                 byte[] postData = null;
 
-                postData = Encoding.UTF8.GetBytes(date);
+                postData = Encoding.UTF8.GetBytes(data);
 
                 Stream _PostStream = null;
                 HttpWebRequest _HttpWebRequest = null;
@@ -328,14 +328,14 @@ namespace TorveNex
         #endregion
         public static string HttpConnect1(string url)//老写法，加入参数，支持https
         {
-            var webClent = new WebClient();
-            var pamars = new System.Collections.Specialized.NameValueCollection();
-            pamars.Add("key1", "YOUR_KEY1");                                //key1和日期加密计算值
-            pamars.Add("openId", "31108");                                  //openId
-            pamars.Add("date", "1");                                        //date
-            pamars.Add("unit", "month");                                    //单位为月
-            pamars.Add("GetOrSet", "get");                                  // get
-            var response = webClent.UploadValues(url, "POST", pamars);
+            var webClient = new WebClient();
+            var parameters = new System.Collections.Specialized.NameValueCollection();
+            parameters.Add("key1", "YOUR_KEY1");                            //key1和日期加密计算值
+            parameters.Add("openId", "31108");                              //openId
+            parameters.Add("date", "1");                                    //date
+            parameters.Add("unit", "month");                                //单位为月
+            parameters.Add("GetOrSet", "get");                              // get
+            var response = webClient.UploadValues(url, "POST", parameters);
             var text = Encoding.UTF8.GetString(response);
             return text;
         }
@@ -354,10 +354,10 @@ namespace TorveNex
             HttpWebResponse Http_Response = (HttpWebResponse)Http_Request.GetResponse();
             StreamReader srdr = new StreamReader(Http_Response.GetResponseStream(), Encoding.UTF8);
 
-            string sReader = srdr.ReadToEnd();
+            string text = srdr.ReadToEnd();
             srdr.Close();
             Http_Response.Close();
-            return sReader;
+            return text;
         }
         public static string HttpConnect3(string url)//支持https写法
         {
@@ -374,10 +374,10 @@ namespace TorveNex
             HttpWebResponse Http_Response = (HttpWebResponse)Http_Request.GetResponse();
             StreamReader srdr = new StreamReader(Http_Response.GetResponseStream(), Encoding.UTF8);
 
-            string sReader = srdr.ReadToEnd();
+            string text = srdr.ReadToEnd();
             srdr.Close();
             Http_Response.Close();
-            return sReader;
+            return text;
         }
         #endregion
     }

@@ -50,15 +50,15 @@ namespace TorveNex
                 return null;
             }
 
-            byte[] custDllBytes = File.ReadAllBytes(dllname);
-            Assembly customerLogic = Assembly.Load(custDllBytes);
+            byte[] dllBytes = File.ReadAllBytes(dllname);
+            Assembly assembly = Assembly.Load(dllBytes);
 
-            if (customerLogic == null)
+            if (assembly == null)
             {
                 return null;
             }
 
-            Type[] types = customerLogic.GetExportedTypes();
+            Type[] types = assembly.GetExportedTypes();
             IEnumerable<Type> enumerable = from type in types where type.Name == classname select type;
             if ((enumerable.Count() > 0))
             {

@@ -76,34 +76,34 @@ namespace TorveNex
                 double y = yr + yr * Math.Cos(unit * j);
                 points.Add(new Point1(x, y));
             }
-            double cc = points.Count / 2d;
-            int cc11 = points.Count / 2;
-            if (cc == cc11)
+            double exactHalf = points.Count / 2d;
+            int half = points.Count / 2;
+            if (exactHalf == half)
             {
-                List<Point1> pp = GetLinePoints(points[0], points[cc11], cc11 - 1, false);
+                List<Point1> pp = GetLinePoints(points[0], points[half], half - 1, false);
                 for (int i = 0; i < pp.Count; i++)
                 {
                     points[i + 1] = new Point1(points[i + 1].X, pp[i].Y);
                 }
-                List<Point1> pp1 = GetLinePoints(points[cc11], points[0], cc11 - 1, false);
+                List<Point1> pp1 = GetLinePoints(points[half], points[0], half - 1, false);
                 for (int i = 0; i < pp1.Count; i++)
                 {
-                    points[i + cc11 + 1] = new Point1(points[i + cc11 + 1].X, pp1[i].Y);
+                    points[i + half + 1] = new Point1(points[i + half + 1].X, pp1[i].Y);
                 }
             }
             else
             {
-                List<Point1> pp = GetLinePoints(points[0], points[cc11], cc11 - 1, false);
+                List<Point1> pp = GetLinePoints(points[0], points[half], half - 1, false);
                 for (int i = 0; i < pp.Count; i++)
                 {
                     points[i + 1] = new Point1(points[i + 1].X, pp[i].Y);
                 }
-                List<Point1> pp1 = GetLinePoints(points[cc11 + 1], points[0], cc11 - 1, false);
+                List<Point1> pp1 = GetLinePoints(points[half + 1], points[0], half - 1, false);
                 for (int i = 0; i < pp1.Count; i++)
                 {
-                    points[i + cc11 + 2] = new Point1(points[i + cc11 + 2].X, pp1[i].Y);
+                    points[i + half + 2] = new Point1(points[i + half + 2].X, pp1[i].Y);
                 }
-                points[cc11 + 1] = new Point1(points[cc11 + 1].X, points[cc11].Y);
+                points[half + 1] = new Point1(points[half + 1].X, points[half].Y);
             }
             return points;
         }
@@ -283,11 +283,11 @@ namespace TorveNex
 
             Point1 centerPoint = new Point1();
 
-            double ss = p1.X + p3.X;
-            double ee = p1.Y + p3.Y;
+            double x = p1.X + p3.X;
+            double y = p1.Y + p3.Y;
 
-            centerPoint.X = ss / 2d;
-            centerPoint.Y = ee / 2d;
+            centerPoint.X = x / 2d;
+            centerPoint.Y = y / 2d;
 
             return centerPoint;
 
@@ -320,27 +320,27 @@ namespace TorveNex
         /// <returns></returns>
         private static List<Point1> RotatePoint4(Point1 p1, Point1 p2, Point1 p3, Point1 p4, double angle)
         {
-            List<Point1> ll = new List<Point1>();
+            List<Point1> list = new List<Point1>();
             Point1 centerPoint = GetPoint4CenterPoint(p1, p2, p3, p4);
             Point1 pp1 = new Point1();
             pp1.X = (p1.X - centerPoint.X) * System.Math.Cos(0.017453292519943295 * angle) - (p1.Y - centerPoint.Y) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.X;
             pp1.Y = (p1.Y - centerPoint.Y) * System.Math.Cos(0.017453292519943295 * angle) + (p1.X - centerPoint.X) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.Y;
-            ll.Add(pp1);
+            list.Add(pp1);
 
             Point1 pp2 = new Point1();
             pp2.X = (p2.X - centerPoint.X) * System.Math.Cos(0.017453292519943295 * angle) - (p2.Y - centerPoint.Y) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.X;
             pp2.Y = (p2.Y - centerPoint.Y) * System.Math.Cos(0.017453292519943295 * angle) + (p2.X - centerPoint.X) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.Y;
-            ll.Add(pp2);
+            list.Add(pp2);
             Point1 pp3 = new Point1();
             pp3.X = (p3.X - centerPoint.X) * System.Math.Cos(0.017453292519943295 * angle) - (p3.Y - centerPoint.Y) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.X;
             pp3.Y = (p3.Y - centerPoint.Y) * System.Math.Cos(0.017453292519943295 * angle) + (p3.X - centerPoint.X) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.Y;
-            ll.Add(pp3);
+            list.Add(pp3);
             Point1 pp4 = new Point1();
             pp4.X = (p4.X - centerPoint.X) * System.Math.Cos(0.017453292519943295 * angle) - (p4.Y - centerPoint.Y) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.X;
             pp4.Y = (p4.Y - centerPoint.Y) * System.Math.Cos(0.017453292519943295 * angle) + (p4.X - centerPoint.X) * System.Math.Sin(0.017453292519943295 * angle) + centerPoint.Y;
-            ll.Add(pp4);
+            list.Add(pp4);
 
-            return ll;
+            return list;
         }
         /// <summary>
         /// 矩形上的点任意角度平移旋转

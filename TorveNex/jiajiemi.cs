@@ -90,46 +90,46 @@ namespace TorveNex
 
         public static BitmapImage JieFileToBitmapImage(string In, BitmapImage Out)
         {
-            BitmapImage buffer = new BitmapImage();
+            BitmapImage image = new BitmapImage();
             try
             {
                 FileInfo FI = new FileInfo(In);
                 FileStream FS = FI.OpenRead();
-                byte[] buffer1 = new byte[FS.Length];
-                FS.Read(buffer1, 0, Convert.ToInt32(FS.Length));
+                byte[] buffer = new byte[FS.Length];
+                FS.Read(buffer, 0, Convert.ToInt32(FS.Length));
                 FS.Close();
 
-                buffer1[0] = unchecked((byte)(buffer1[0] + 1));
-                buffer1[buffer1.Length - 1] = unchecked((byte)(buffer1[buffer1.Length - 1] + 1));
+                buffer[0] = unchecked((byte)(buffer[0] + 1));
+                buffer[buffer.Length - 1] = unchecked((byte)(buffer[buffer.Length - 1] + 1));
 
 
-                MemoryStream st = new MemoryStream(buffer1);
+                MemoryStream st = new MemoryStream(buffer);
                 st.Seek(0, SeekOrigin.Begin);
-                buffer.BeginInit();
-                buffer.StreamSource = st;
-                buffer.EndInit();
+                image.BeginInit();
+                image.StreamSource = st;
+                image.EndInit();
             }
             catch
             {
                 return null;
             }
-            return buffer;
+            return image;
         }
         public static BitmapImage FileToBitmapImage(string In, BitmapImage Out)
         {
-            BitmapImage buffer = new BitmapImage();
+            BitmapImage image = new BitmapImage();
             try
             {
                 FileInfo FI = new FileInfo(In);
                 FileStream FS = FI.OpenRead();
-                byte[] buffer1 = new byte[FS.Length];
-                FS.Read(buffer1, 0, Convert.ToInt32(FS.Length));
+                byte[] buffer = new byte[FS.Length];
+                FS.Read(buffer, 0, Convert.ToInt32(FS.Length));
                 FS.Close();
-                MemoryStream st = new MemoryStream(buffer1);
+                MemoryStream st = new MemoryStream(buffer);
                 st.Seek(0, SeekOrigin.Begin);
-                buffer.BeginInit();
-                buffer.StreamSource = st;
-                buffer.EndInit();
+                image.BeginInit();
+                image.StreamSource = st;
+                image.EndInit();
             }
             catch
             {
@@ -143,7 +143,7 @@ namespace TorveNex
                 }
                 return null;
             }
-            return buffer;
+            return image;
         }
         #endregion
 

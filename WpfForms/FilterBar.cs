@@ -17,7 +17,7 @@ namespace WpfForms
         Action[] funs;
         double subWidth;
         double subHeight;
-        double FontA;
+        double fontSizeA;
         double offset;
         int selectIndex;
         // 已绑定: labels whose click already runs their action
@@ -34,7 +34,7 @@ namespace WpfForms
         public Action[] Funs { get { return funs; } set { funs=value; } }
         public double SubWidth { get { return subWidth; } set { subWidth=value; } }
         public double SubHeight { get { return subHeight;} set { subHeight=value; } }
-        public double FontSizeA { get { return FontA; } set { FontA=value; } }
+        public double FontSizeA { get { return fontSizeA; } set { fontSizeA=value; } }
         public double Offset { get { return offset; } set { offset=value; } }
         public int SelectIndex { get { return selectIndex; } set { selectIndex=value; } }
         static FilterBar()
