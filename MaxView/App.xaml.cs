@@ -11,10 +11,8 @@ namespace MaxView
             //Once started
             try
             {
-                string[] args1 = System.Environment.GetCommandLineArgs();
-                string[] args2 = e.Args;
-                // Only the Startup arguments are handed to YH; args1 is read but not passed on.
-                YH.Args = args2;
+                // Only the Startup arguments are handed to YH.
+                YH.Args = e.Args;
 
                 // Any exception from window construction or Show ends here as a message box, and
                 // startup then continues with no window open.

@@ -973,7 +973,7 @@ namespace MaxView
         public static string Get2LineState(string p1, string p2, string p3, string p4, double offset)
         {
             GetBreakLine getBreakLine = new GetBreakLine(offset);
-            return getBreakLine.Get2LineState(p1.ToString(), p2.ToString(), p3.ToString(), p4.ToString()).ToString();
+            return getBreakLine.Get2LineState(p1, p2, p3, p4);
         }
 
 
@@ -1742,7 +1742,7 @@ namespace MaxView
                         /*******************************/
                         //线段1与y轴平行;线段2不与y轴平行；                 
                         /*******************************/                        
-                        k2 = (double)(p3.y - p4.y) / (p3.x - p4.x);
+                        k2 = (p3.y - p4.y) / (p3.x - p4.x);
                         b2 = p3.y - k2 * p3.x;
                         /*****************************************************/
                         //判断线段1与线段2是否有一个点位于另一个线段之上；
@@ -1767,7 +1767,7 @@ namespace MaxView
                 }
                 else
                 {
-                    k1 = (double)(p1.y - p2.y) / (p1.x - p2.x);
+                    k1 = (p1.y - p2.y) / (p1.x - p2.x);
                     b1 = p1.y - k1 * p1.x;
                     if (Math.Abs(p3.x - p4.x) < offset)
                     {
@@ -1790,7 +1790,7 @@ namespace MaxView
                     }
                     else
                     {
-                        k2 = (double)(p3.y - p4.y) / (p3.x - p4.x);
+                        k2 = (p3.y - p4.y) / (p3.x - p4.x);
                         b2 = p3.y - k2 * p3.x;
                         if (Math.Abs(k1 - k2) < 0.000001)
                         {
@@ -1868,7 +1868,7 @@ namespace MaxView
                         /*******************************/
                         //线段1与y轴平行;线段2不与y轴平行；                 
                         /*******************************/                        
-                        k2 = (double)(p3.Y - p4.Y) / (p3.X - p4.X);
+                        k2 = (p3.Y - p4.Y) / (p3.X - p4.X);
                         b2 = p3.Y - k2 * p3.X;
                         /*****************************************************/
                         //判断线段1与线段2是否有一个点位于另一个线段之上；
@@ -1895,7 +1895,7 @@ namespace MaxView
                 }
                 else
                 {
-                    k1 = (double)(p1.Y - p2.Y) / (p1.X - p2.X);
+                    k1 = (p1.Y - p2.Y) / (p1.X - p2.X);
                     b1 = p1.Y - k1 * p1.X;
                     if (Math.Abs(p3.X - p4.X) < offset)
                     {
@@ -1918,7 +1918,7 @@ namespace MaxView
                     }
                     else
                     {
-                        k2 = (double)(p3.Y - p4.Y) / (p3.X - p4.X);
+                        k2 = (p3.Y - p4.Y) / (p3.X - p4.X);
                         b2 = p3.Y - k2 * p3.X;
                         if (Math.Abs(k1 - k2) < 0.000001)
                         {
@@ -2029,7 +2029,7 @@ namespace MaxView
                         /*******************************/
 
 
-                        k2 = (double)(p3.Y - p4.Y) / (p3.X - p4.X);
+                        k2 = (p3.Y - p4.Y) / (p3.X - p4.X);
                         b2 = p3.Y - k2 * p3.X;
                         // Line intersection at segment 1's X, computed before the checks. With
                         // code 3 it is the line crossing, not necessarily the touching endpoint.
@@ -2060,7 +2060,7 @@ namespace MaxView
                 }
                 else
                 {
-                    k1 = (double)(p1.Y - p2.Y) / (p1.X - p2.X);
+                    k1 = (p1.Y - p2.Y) / (p1.X - p2.X);
                     b1 = p1.Y - k1 * p1.X;
 
                     if (Math.Abs(p3.X - p4.X) < offset)//线段2与Y轴平行，则线段1和2最多一个交点,但是可能这个交点在端点处         
@@ -2086,7 +2086,7 @@ namespace MaxView
                     }
                     else
                     {
-                        k2 = (double)(p3.Y - p4.Y) / (p3.X - p4.X);
+                        k2 = (p3.Y - p4.Y) / (p3.X - p4.X);
                         b2 = p3.Y - k2 * p3.X;
                         // Absolute slope tolerance. Steep lines with close but unequal slopes can
                         // fall either side of it.

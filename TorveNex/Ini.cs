@@ -31,13 +31,11 @@ namespace TorveNex
 
         public static bool SetINISetting(string lpAppName, string lpKeyName, string lpString, string lpFileName)
         {
-            bool result = WritePrivateProfileString(lpAppName, lpKeyName, lpString, lpFileName);
-            return result;
+            return WritePrivateProfileString(lpAppName, lpKeyName, lpString, lpFileName);
         }
         public static int GetINISetting(string lpAppName, string lpKeyName, string lpDefault, System.Text.StringBuilder lpReturnedString, int nSize, string lpFileName)
         {
-            int result = GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
-            return result;
+            return GetPrivateProfileString(lpAppName, lpKeyName, lpDefault, lpReturnedString, nSize, lpFileName);
         }
         public static string GetINISetting1(string ini, string group, string style)
         {

@@ -62,8 +62,7 @@ namespace TorveNex
             IEnumerable<Type> enumerable = from type in types where type.Name == classname select type;
             if ((enumerable.Count() > 0))
             {
-                Type tt = enumerable.ElementAt(0);
-                return tt;
+                return enumerable.ElementAt(0);
 
             }
             else

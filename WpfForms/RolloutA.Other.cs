@@ -68,8 +68,7 @@ namespace WpfForms
             // 获取 ini
             public static string GetIni(string ini, string group, string style)
             {
-                var res = GetIniA(ini, group, style);
-                return res;
+                return GetIniA(ini, group, style);
             }
 
             // 获取 ini

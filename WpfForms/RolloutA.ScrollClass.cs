@@ -39,7 +39,7 @@ namespace WpfForms
                 // Moves the outer viewer by the same distance the inner one just moved.
                 // ScrollChanged also fires for extent and viewport changes, where VerticalChange
                 // can be 0.
-                parentPanel.ScrollToVerticalOffset((parentPanel).VerticalOffset + e.VerticalChange);
+                parentPanel.ScrollToVerticalOffset(parentPanel.VerticalOffset + e.VerticalChange);
             }
 
             /// <summary>
