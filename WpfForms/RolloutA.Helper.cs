@@ -7,7 +7,7 @@ namespace WpfForms
     public partial class RolloutA
     {
         /// <summary>
-        /// 出租 = 颜色亮度
+        /// 颜色亮度
         /// </summary>
         public class ChangeColor
         {
@@ -25,7 +25,7 @@ namespace WpfForms
         }
 
         /// <summary>
-        /// 出租 = 面板初始化
+        /// 面板初始化
         /// </summary>
         public class ItemSource
         {

@@ -14,7 +14,7 @@ namespace WpfForms
     public partial class RolloutA
     {
         /// <summary>
-        /// 出租 = ini 块
+        /// ini 块
         /// </summary>
         public class Ini
         {
@@ -214,7 +214,7 @@ namespace WpfForms
 
 
         /// <summary>
-        /// 出租 = 控件操作
+        /// 控件操作
         /// </summary>
         #region 控件操作
         // 获取子控件 泛型
@@ -255,7 +255,7 @@ namespace WpfForms
 
 
         /// <summary>
-        /// 出租 = 杂项
+        /// 杂项
         /// </summary>
         #region 杂项
         //标题底器Name
