@@ -38,7 +38,7 @@ namespace MaxView
             List<Point> list = new List<Point>();
             // Step angle in radians. For count 7 it is 360/7 = 51.43°, so the points go once round
             // the ellipse at equal angles.
-            double linewidth = 360.0 / count * (0.017453292519943295);
+            double step = 360.0 / count * (0.017453292519943295);
 
             // Integer division: a width of 101 gives rx = 50, so the ellipse spans 0..100, not
             // 0..101.
@@ -48,8 +48,8 @@ namespace MaxView
             {
                 // Sin drives X and Cos drives Y, so point 0 sits at (rx, 2*ry), the maximum-Y end
                 // of the vertical axis. The points then proceed by increasing angle.
-                var x = (rx + (rx * Math.Sin(linewidth * i)));
-                var y = (ry + (ry * Math.Cos(linewidth * i)));
+                var x = (rx + (rx * Math.Sin(step * i)));
+                var y = (ry + (ry * Math.Cos(step * i)));
                 list.Add(new Point(x, y));
             }
 
@@ -164,61 +164,61 @@ namespace MaxView
             // points.
             cutNumber = cutNumber + 1;
             List<Point> pList = new List<Point>();
-            double kz = 0;
+            double k = 0;
 
-            double v1 = startPoint.X;
+            double x1 = startPoint.X;
             // Round-tripping through float.Parse reduces every coordinate to single precision. The
             // interior points come from these rounded values, while the start and end added later
             // keep their full-precision originals.
-            v1 = float.Parse(v1.ToString());
+            x1 = float.Parse(x1.ToString());
 
-            double v2 = startPoint.Y;
-            v2 = float.Parse(v2.ToString());
+            double y1 = startPoint.Y;
+            y1 = float.Parse(y1.ToString());
 
-            double v3 = endPoint.X;
-            v3 = float.Parse(v3.ToString());
+            double x2 = endPoint.X;
+            x2 = float.Parse(x2.ToString());
 
-            double v4 = endPoint.Y;
-            v4 = float.Parse(v4.ToString());
-            double height = 0;
+            double y2 = endPoint.Y;
+            y2 = float.Parse(y2.ToString());
+            double spacing = 0;
             int currentcount = 1;
             #region 获取包含最后1个点所有的点的集合
             // Vertical segment. The points are generated upward from the smaller Y and reversed
             // when the start is the larger, so they run from start to end.
-            if (Math.Abs(v1 - v3) < double.Epsilon)
+            if (Math.Abs(x1 - x2) < double.Epsilon)
             {
                 //Y轴相等
-                height = Math.Abs(v2 - v4) / cutNumber;
+                spacing = Math.Abs(y1 - y2) / cutNumber;
                 //获取起点Y轴大还是结束点Y轴大 
-                double sendPointY = Math.Min(v2, v4);
+                double startY = Math.Min(y1, y2);
                 for (int i = 0; i < cutNumber - 1; i++)
                 {
-                    var x = v1;
-                    var y = sendPointY + currentcount * height;
+                    var x = x1;
+                    var y = startY + currentcount * spacing;
                     pList.Add(new Point(x, y));
                     currentcount++;
                 }
-                if (v2 > v4) pList.Reverse();
+                if (y1 > y2) pList.Reverse();
             }
             else
             {
                 // Non-vertical: the points are generated in ascending X and reversed when the start
                 // has the larger X. For (0,0)-(4,8) with one interior point, the step is 2 and the
                 // point is (2,4).
-                kz = (v2 - v4) / (v1 - v3);
-                height = Math.Abs(v1 - v3) / cutNumber;
+                k = (y1 - y2) / (x1 - x2);
+                spacing = Math.Abs(x1 - x2) / cutNumber;
                 //获取起点X大还是结束点X大 
-                double sendPointX = Math.Min(v1, v3);
+                double startX = Math.Min(x1, x2);
                 for (int i = 0; i < cutNumber - 1; i++)
                 {
-                    var x = sendPointX + currentcount * height;
+                    var x = startX + currentcount * spacing;
                     // Y is evaluated on the line through the end point, using the float-rounded
                     // slope.
-                    var y = kz * (x - v3) + v4;
+                    var y = k * (x - x2) + y2;
                     pList.Add(new Point(x, y));
                     currentcount++;
                 }
-                if (v1 > v3) pList.Reverse();
+                if (x1 > x2) pList.Reverse();
             }
             #endregion
             #region 给pList集合最前面添加一个起点,给最后面添加一个结束点

@@ -66,14 +66,14 @@ namespace TorveNex
         public static List<Point1> GetEllipsePoint(int width, int height, int count)
         {
             List<Point1> points = new List<Point1>();
-            double unit = Math.PI / 180d * (360d / count);
+            double step = Math.PI / 180d * (360d / count);
             int xr = width / 2;
             int yr = height / 2;
 
             for (int j = 0; j < count; j++)
             {
-                double x = xr + xr * Math.Sin(unit * j);
-                double y = yr + yr * Math.Cos(unit * j);
+                double x = xr + xr * Math.Sin(step * j);
+                double y = yr + yr * Math.Cos(step * j);
                 points.Add(new Point1(x, y));
             }
             double exactHalf = points.Count / 2d;
