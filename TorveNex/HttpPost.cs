@@ -31,8 +31,8 @@ namespace TorveNex
                 HttpWebRequest httpWebRequest;
                 HttpWebResponse httpWebResponse;
                 string rString = "";
-                char[] cc = new char[256];
-                int ir = 0;
+                char[] buffer = new char[256];
+                int count = 0;
 
                 httpWebRequest = (HttpWebRequest)WebRequest.Create(serviceUri);
                 httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
@@ -40,12 +40,12 @@ namespace TorveNex
                 Stream rStream = httpWebResponse.GetResponseStream();
                 StreamReader sr = new StreamReader(rStream, Encoding.UTF8);
 
-                ir = sr.Read(cc, 0, 256);
-                while (ir != 0)
+                count = sr.Read(buffer, 0, 256);
+                while (count != 0)
                 {
-                    string r = new string(cc, 0, ir);
+                    string r = new string(buffer, 0, count);
                     rString += r;
-                    ir = sr.Read(cc, 0, 256);
+                    count = sr.Read(buffer, 0, 256);
                 }
                 rStream.Close();
                 httpWebResponse.Close();
